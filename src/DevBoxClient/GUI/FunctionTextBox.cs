@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using CSharp_Function_Finder;
+using CSharpFunctionFinder;
 
 namespace DevBoxClient.GUI
 {
