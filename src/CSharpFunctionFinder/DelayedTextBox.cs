@@ -26,6 +26,20 @@ namespace CSharpFunctionFinder
             }
         }
 
+        /// <summary>
+        /// Stops and releases the delay timer along with the text box.
+        /// </summary>
+        /// <param name="disposing">true to release both managed and unmanaged resources; false to release only unmanaged resources.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _timer.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
         #endregion Command Methods
 
         #endregion Interface

@@ -34,6 +34,9 @@ namespace CSharpFunctionFinder
             _regex = new Regex(RegexResources.CSharpFunction, RegexResources.Options);
 
             StartWorking();
+
+            // A run stopped by StopWorking is reported as cancelled, not as complete results.
+            e.Cancel = CancellationPending;
         }
 
         /// <summary>
@@ -79,8 +82,8 @@ namespace CSharpFunctionFinder
                 bool foundOpening = false;
                 int openingCount = 0;
 
-                // Scans from the match start counting braces; the method ends where the count
-                // first returns to zero after the first '{'.
+                // Scans from the match start counting braces from the first '{' on; the method ends
+                // where the count first returns to zero.
                 for (int x = matches[i].Index; x < _content[which].Length; x++)
                 {
                     //find the closing brace, i kept the parser simple by using a question mark in the middle of the regex.
@@ -92,7 +95,7 @@ namespace CSharpFunctionFinder
                         foundOpening = true;
                         openingCount++;
                     }
-                    else if (_content[which][x] == '}')
+                    else if ((_content[which][x] == '}') && foundOpening)
                     {
                         openingCount--;
                     }
@@ -121,7 +124,7 @@ namespace CSharpFunctionFinder
                                     break;
 
                                 case 2:
-                                    exists = FunctionCodeExists(code);
+                                    exists = FunctionCodeExists(code.TrimStart());
                                     break;
 
                                 case 3:
@@ -162,6 +165,7 @@ namespace CSharpFunctionFinder
                 catch (System.Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show(e.Message, System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    _content = null;
                     return;
                 }
             }
@@ -170,7 +174,7 @@ namespace CSharpFunctionFinder
             StringBuilder sb2 = new StringBuilder();
             StringBuilder sb3 = new StringBuilder();
 
-            for (int i = 0; i < files.Count; i++)
+            for (int i = 0; (i < files.Count) && !CancellationPending; i++)
             {
                 // Designer, AssemblyInfo, Program and generated files are skipped before reading.
                 if (Regex.IsMatch(files[i], RegexResources.FileExclude, RegexResources.Options))
@@ -179,7 +183,18 @@ namespace CSharpFunctionFinder
                     continue;
                 };
 
-                string content = File.ReadAllText(files[i]);
+                string content;
+
+                try
+                {
+                    content = File.ReadAllText(files[i]);
+                }
+                catch (System.Exception e)
+                {
+                    // A file that cannot be read is reported and skipped; the others are still scanned.
+                    System.Windows.Forms.MessageBox.Show(e.Message, System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    continue;
+                }
 
                 //for multi-threading
                 if (i < (files.Count/3))

@@ -100,8 +100,8 @@ namespace CSharpFunctionFinder
         {
             _worker.WorkerSupportsCancellation = true;
             // Registered in the constructor, before any handler the form adds, so Functions is set
-            // before those handlers read it.
-            _worker.RunWorkerCompleted += (s, e) => Functions = (Function[]) e.Result;
+            // before those handlers read it. A cancelled or failed run has no result to read.
+            _worker.RunWorkerCompleted += (s, e) => Functions = ((e.Error == null) && !e.Cancelled) ? (Function[]) e.Result : null;
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace CSharpFunctionFinder
 			//sort by length - we want to be able to easily find shorter function names, 
 			//this is a common thing i do in visual studio, search CTRL + T for a method name and i
 			//get back a bunch of "meh" results
-			list = list.OrderBy(x => x.Name.Length).ThenBy(x => x.Name.Length).ToList();
+			list = list.OrderBy(x => x.Name.Length).ThenBy(x => x.Name).ToList();
 
 			//only display so many, because some results will take a LONG time to display (obviously). None the less keep a count...
 			var sb = new StringBuilder();

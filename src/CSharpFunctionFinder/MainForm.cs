@@ -52,7 +52,7 @@ namespace CSharpFunctionFinder
 			// Saved on close so the next start restores font, search and size.
 			Settings.Default.CodeBoxFont = codeBox.Font;
 			Settings.Default.LastSearchTerm = txtSearchTerm.Text;
-			Settings.Default.FormSize = Size;
+			Settings.Default.FormSize = (WindowState == FormWindowState.Normal) ? Size : RestoreBounds.Size;
 			Settings.Default.Save();
 
 			base.OnClosing(e);
@@ -270,21 +270,25 @@ namespace CSharpFunctionFinder
 				{
 					float size = codeBox.Font.Size;
 					size += 1F;
+					System.Drawing.Font old = codeBox.Font;
             
 					codeBox.Font = new System.Drawing.Font(codeBox.Font.FontFamily, size, codeBox.Font.Style);
+					old.Dispose();
 				}
 				else if(e.KeyCode == Keys.OemMinus)
 				{
 					// Font sizes are kept at 5 points or more.
-					if(codeBox.Font.Size <= 5)
+					if(codeBox.Font.Size < 6)
 					{
 						return; //can't shrink further
 					}
 
 					float size = codeBox.Font.Size;
 					size -= 1F;
+					System.Drawing.Font old = codeBox.Font;
         
 					codeBox.Font = new System.Drawing.Font(codeBox.Font.FontFamily, size, codeBox.Font.Style);
+					old.Dispose();
 				}
 			}
 		}

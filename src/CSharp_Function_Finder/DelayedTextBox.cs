@@ -40,6 +40,14 @@ namespace CSharp_Function_Finder
             _timer.Start();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The delay timer is stopped and released along with the text box.
+            if (disposing)
+                _timer.Dispose();
+            base.Dispose(disposing);
+        }
+
         [System.ComponentModel.Category("Behavior")]
         [System.ComponentModel.DefaultValue(400)]
         public int Delay

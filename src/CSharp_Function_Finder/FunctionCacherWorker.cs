@@ -29,6 +29,8 @@ namespace CSharp_Function_Finder
 
             _regex = new Regex(RegexResources.CSharpFunction, RegexResources.Options);
             StartWorking();
+            // A run stopped by StopWorking is reported as cancelled, not as complete results.
+            e.Cancel = CancellationPending;
         }
 
         private void StartWorking()
@@ -53,8 +55,8 @@ namespace CSharp_Function_Finder
         private void ProcessContent(object obj)
         {
             int i = (int)obj;
-            // SetFilesContent returns early on a folder error, leaving _content null on a first
-            // run; each chunk still signals so WaitAll can finish.
+            // SetFilesContent returns early on a folder error, leaving _content null; each chunk
+            // still signals so WaitAll can finish.
             if (_content == null)
             {
                 _resetEvents[i].Set();
@@ -74,7 +76,7 @@ namespace CSharp_Function_Finder
                         hitFirstBrace = true;
                         bracketsHit++;
                     }
-                    else if (_content[i][b].Equals('}'))
+                    else if (_content[i][b].Equals('}') && hitFirstBrace)
                         bracketsHit--;
 
                     if (bracketsHit.Equals(0) && hitFirstBrace)
@@ -97,7 +99,7 @@ namespace CSharp_Function_Finder
                             if (Properties.Settings.Default.FunctionFilterIndex.Equals(1))
                                 duplicateFound = FunctionNameExists(name);
                             else if (Properties.Settings.Default.FunctionFilterIndex.Equals(2))
-                                duplicateFound = FunctionCodeExists(match);
+                                duplicateFound = FunctionCodeExists(match.TrimStart());
                             else if (Properties.Settings.Default.FunctionFilterIndex.Equals(3))
                                 duplicateFound = FunctionNameAndParamsExists(name, parameters);
 
@@ -130,6 +132,7 @@ namespace CSharp_Function_Finder
                 {
                     MessageBox.Show(ex.Message, Application.ProductName, 
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _content = null;
                     return;
                 }
             }
@@ -137,14 +140,25 @@ namespace CSharp_Function_Finder
             StringBuilder p1 = new StringBuilder();
             StringBuilder p2 = new StringBuilder();
             StringBuilder p3 = new StringBuilder();
-            for (int i = 0; i < files.Count; i++)
+            for (int i = 0; i < files.Count && !CancellationPending; i++)
             {
                 // Designer, assembly info, global suppression and generated files are skipped but
                 // still count in the split index.
                 if (Regex.IsMatch(files[i], RegexResources.FileExclude, RegexResources.Options))
                     continue;
 
-                string content = File.ReadAllText(files[i]);
+                string content;
+                try
+                {
+                    content = File.ReadAllText(files[i]);
+                }
+                catch (Exception ex)
+                {
+                    // A file that cannot be read is reported and skipped; the others are still scanned.
+                    MessageBox.Show(ex.Message, Application.ProductName,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    continue;
+                }
                 // Files are split by index into thirds. With 10 files, 0-2 go to p1, 3-5 to p2 and
                 // 6-9 to p3; any remainder lands in the last chunk.
                 if (i < files.Count / 3)

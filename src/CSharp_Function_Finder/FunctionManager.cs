@@ -20,8 +20,8 @@ namespace CSharp_Function_Finder
             _worker.RunWorkerCompleted += (object o, RunWorkerCompletedEventArgs e) =>
             {
                 // Subscribed in the constructor, before any outside handler, so Functions is
-                // already set when later handlers run.
-                Functions = (Function[])e.Result;
+                // already set when later handlers run. A cancelled or failed run has no result.
+                Functions = (e.Error == null && !e.Cancelled) ? (Function[])e.Result : null;
             };
         }
 
@@ -57,7 +57,7 @@ namespace CSharp_Function_Finder
 
             // Shorter names come first, so closer matches appear at the top.
             matches = matches.OrderBy(x => x.Name.Length).
-                ThenBy(x => x.Name.Length).ToList();
+                ThenBy(x => x.Name).ToList();
 
             StringBuilder builder = new StringBuilder();
             int resultsCount = 0;

@@ -29,7 +29,7 @@ namespace CSharp_Function_Finder
 
             Properties.Settings.Default.CodeBoxFont = codeBox.Font;
             Properties.Settings.Default.LastSearchTerm = txtSearchTerm.Text;
-            Properties.Settings.Default.FormSize = this.Size;
+            Properties.Settings.Default.FormSize = (this.WindowState == FormWindowState.Normal) ? this.Size : this.RestoreBounds.Size;
             Properties.Settings.Default.Save();
 
             base.OnClosing(e);
@@ -80,16 +80,20 @@ namespace CSharp_Function_Finder
             {
                 float currentSize = codeBox.Font.Size;
                 currentSize++;
+                Font oldFont = codeBox.Font;
                 codeBox.Font = new Font(codeBox.Font.FontFamily, currentSize, codeBox.Font.Style);
+                oldFont.Dispose();
             }
             else if (e.Control && e.KeyCode == Keys.OemMinus)
             {
                 // Floor of 5 points keeps the font from shrinking to zero or below.
-                if (codeBox.Font.Size <= 5) return;
+                if (codeBox.Font.Size < 6) return;
 
                 float currentSize = codeBox.Font.Size;
                 currentSize--;
+                Font oldFont = codeBox.Font;
                 codeBox.Font = new Font(codeBox.Font.FontFamily, currentSize, codeBox.Font.Style);
+                oldFont.Dispose();
             }
         }
         

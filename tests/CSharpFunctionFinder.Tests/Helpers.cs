@@ -43,12 +43,17 @@ namespace CSharpFunctionFinder.Tests
         }
 
         /// <summary>
-        /// Scans the repos as the main window does and returns what the completed event left.
+        /// Scans the repos as the main window does and returns what the completed event left;
+        /// with stop, StopWorking is called as soon as the scan starts.
         /// </summary>
-        public static Function[] Scan()
+        public static Function[] Scan(bool stop = false)
         {
             var manager = new FunctionManager();
             var done = new ManualResetEvent(false);
+            if (stop)
+            {
+                manager.DoWork += (s, e) => manager.StopWorking();
+            }
             manager.RunWorkerCompleted += (s, e) => done.Set();
             manager.CacheAll();
             Assert.True(done.WaitOne(20000));
@@ -56,10 +61,41 @@ namespace CSharpFunctionFinder.Tests
         }
 
         /// <summary>
+        /// Closes the message box the program shows from its worker thread, the only window open
+        /// then; false if none opens within ten seconds.
+        /// </summary>
+        public static bool CloseMessageBox()
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(10);
+
+            while (DateTime.Now < deadline)
+            {
+                if ((Application.OpenForms.Count > 0) && Application.OpenForms[0].IsHandleCreated)
+                {
+                    Form box = Application.OpenForms[0];
+                    box.BeginInvoke((MethodInvoker)box.Close);
+                    return true;
+                }
+                Thread.Sleep(10);
+            }
+
+            return false;
+        }
+
+        /// <summary>
         /// Window tests share one STA thread: Mono's WinForms posts completed events to the
         /// thread that first made a control.
         /// </summary>
-        private static readonly BlockingCollection<Action> _windowWork = StartWindowThread();
+        private static readonly BlockingCollection<Action> _windowWork;
+
+        /// <summary>
+        /// Starts the window thread before any test runs, so it makes the first control even when a
+        /// scan's message box later makes one on a worker thread.
+        /// </summary>
+        static Helpers()
+        {
+            _windowWork = StartWindowThread();
+        }
 
         private static BlockingCollection<Action> StartWindowThread()
         {
@@ -74,6 +110,10 @@ namespace CSharpFunctionFinder.Tests
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+
+            var ready = new ManualResetEvent(false);
+            work.Add(() => { new Control().Dispose(); ready.Set(); });
+            ready.WaitOne();
             return work;
         }
 

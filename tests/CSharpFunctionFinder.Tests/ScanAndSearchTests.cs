@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Threading;
 using CSharpFunctionFinder.Properties;
 using Xunit;
 using static CSharpFunctionFinder.Tests.Helpers;
@@ -11,18 +13,40 @@ namespace CSharpFunctionFinder.Tests
         public void Scan_FindsMethodsInAllFoldersAndSkipsGeneratedFiles()
         {
             NewRepo("A.cs", Class("public void Alpha(int a)\n        {\n            if (a > 0) { a--; }\n        }", "private int Beta() { return 1; }"),
-                    "Sub/B.cs", Class("internal static string Gamma(string s) { return s; }"),
+                    "Sub/B.cs", Class("internal static string Gamma(string s) { return s; }", "private void Close(char c = '}') { Write(c); }"),
                     "Form.Designer.cs", Class("private void InitializeComponent() { }"),
                     "Properties/AssemblyInfo.cs", Class("public void Info() { }"),
                     "Program.cs", Class("public static void Main() { }"));
 
             Function[] found = Scan();
 
-            Assert.Equal(new[] { "Alpha", "Beta", "Gamma" }, found.Select(f => f.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "Alpha", "Beta", "Close", "Gamma" }, found.Select(f => f.Name).OrderBy(n => n));
             Function alpha = found.Single(f => f.Name == "Alpha");
             Assert.Equal("int a", alpha.Parameters);
             Assert.StartsWith("public void Alpha(int a)", alpha.Code);
             Assert.EndsWith("a--; }\n        }", alpha.Code);
+            // A '}' before the method's first '{' does not end it.
+            Assert.Equal("private void Close(char c = '}') { Write(c); }", found.Single(f => f.Name == "Close").Code);
+        }
+
+        [Fact]
+        public void Scan_SkipsAFileThatCannotBeReadAndAStoppedRunLeavesNoFunctions()
+        {
+            string root = NewRepo("A.cs", Class("public void Alpha() { }"), "B.cs", Class("public void Beta() { }"));
+
+            using (new FileStream(Path.Combine(root, "B.cs"), FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                bool reported = false;
+                var closer = new Thread(() => reported = CloseMessageBox());
+                closer.Start();
+                Function[] found = Scan();
+                closer.Join();
+
+                Assert.True(reported);
+                Assert.Equal("Alpha", found.Single().Name);
+            }
+
+            Assert.Null(Scan(stop: true));
         }
 
         [Theory]

@@ -73,6 +73,12 @@ namespace CSharpFunctionFinder.Tests
                     box.Select(box.Text.IndexOf("\n\n") + 1, 0);
                     Raise(box, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                     Assert.Equal(0, box.SelectionLength);
+
+                    // A '}' before the method's first '{' does not end it.
+                    box.Text = "private void Close(char c = '}') { Write(c); }";
+                    box.SelectionStart = box.Text.IndexOf("Write");
+                    Raise(box, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                    Assert.Equal(box.Text, box.SelectedText);
                 }
             });
         }

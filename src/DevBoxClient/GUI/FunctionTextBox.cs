@@ -99,7 +99,7 @@ namespace DevBoxClient.GUI
                         hitFirstBrace = true;
                         bracketsHit++;
                     }
-                    else if (data[j].Equals('}'))
+                    else if (data[j].Equals('}') && hitFirstBrace)
                         bracketsHit--;
 
                     if (bracketsHit.Equals(0) && hitFirstBrace)
