@@ -159,8 +159,8 @@ namespace CSharpFunctionFinder
             {
                 try
                 {
-                    string[] repedFiles = Directory.GetFiles(item, "*.cs", SearchOption.AllDirectories);
-                    files.AddRange(repedFiles);
+                    string[] repoFiles = Directory.GetFiles(item, "*.cs", SearchOption.AllDirectories);
+                    files.AddRange(repoFiles);
                 }
                 catch (System.Exception e)
                 {
@@ -181,7 +181,7 @@ namespace CSharpFunctionFinder
                 {
                     //Files will still have name..no need to write placeholders
                     continue;
-                };
+                }
 
                 string content;
 

@@ -170,7 +170,7 @@ namespace CSharpFunctionFinder
 			for (int i = 0; i < list.Count; i++)
 			{
 				//add to list
-				sb.Append((list[i].Code + "\n\n"));
+				sb.Append(list[i].Code + "\n\n");
 				
 				// Counts before checking, so exactly MaxDisplayedResults blocks are shown at most.
 				if (++count >= Settings.Default.MaxDisplayedResults)
