@@ -10,22 +10,22 @@ namespace CSharp_Function_Finder
         /// </summary>
         public static string GetProjectsPath()
         {
-            string pathFrameVS = GetVSSearchPath("2008");
-            string pathFourVS = GetVSSearchPath("2010");
-            string pathFiveVS = GetVSSearchPath("2012");
+            string path2008 = GetVSSearchPath("2008");
+            string path2010 = GetVSSearchPath("2010");
+            string path2012 = GetVSSearchPath("2012");
 
             // choose the highest VS instance you have installed
-            if (Directory.Exists(pathFiveVS))
+            if (Directory.Exists(path2012))
             {
-                return pathFiveVS;
+                return path2012;
             }
-            else if (Directory.Exists(pathFourVS))
+            else if (Directory.Exists(path2010))
             {
-                return pathFourVS;
+                return path2010;
             }
-            else if (Directory.Exists(pathFrameVS))
+            else if (Directory.Exists(path2008))
             {
-                return pathFrameVS;
+                return path2008;
             }
             else
                 return string.Empty;
@@ -33,8 +33,7 @@ namespace CSharp_Function_Finder
 
         private static string GetVSSearchPath(string version)
         {
-            Environment.SpecialFolder specialFolder = Environment.SpecialFolder.Personal;
-            string dataDir = Environment.GetFolderPath(specialFolder);
+            string dataDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             // Only builds the path; whether it exists is checked by the caller.
             dataDir += "\\Visual Studio " + version + "\\Projects\\";
 
